@@ -31,9 +31,9 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter {
     public bool IsRaycastLocationValid (Vector2 sp, Camera eventCamera) {
         Vector2 local;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(_image.rectTransform, sp, eventCamera, out local);
-        // Maps local points from -width..0 onto 0..1. That range matches the rect only when its
-        // pivot is the top-right corner. For example, local x -25 in a 100-wide rect gives 0.75.
-        Vector2 normPoint = new Vector2(1 + (local.x / _image.rectTransform.rect.width), 1 + (local.y / _image.rectTransform.rect.height));
+        // Maps local points from the rect's own origin onto 0..1, whatever its pivot. For example,
+        // local x -25 in a 100-wide rect with a centre pivot (x -50) gives 0.25.
+        Vector2 normPoint = new Vector2((local.x - _image.rectTransform.rect.x) / _image.rectTransform.rect.width, (local.y - _image.rectTransform.rect.y) / _image.rectTransform.rect.height);
         Vector2 spritePixelCoord = new Vector2(_image.sprite.rect.x + (normPoint.x * _image.sprite.rect.width), _image.sprite.rect.y + (normPoint.y * _image.sprite.rect.height));
         // Turns the sprite-relative pixel position into 0..1 UV over the whole texture, so sprites
         // packed in an atlas sample the right region.

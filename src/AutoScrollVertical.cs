@@ -78,9 +78,9 @@ public class AutoScrollVertical : MonoBehaviour {
 		}
 
 		// 计算偏移比率
-		float rate = (scrollY + viewportHeight)/(viewportHeight - contentHeight);
+		float rate = (scrollY + viewportHeight * 0.5f)/(viewportHeight - contentHeight);
 
-		// With content 1000 and viewport 400, scrollY -700 gives (-700 + 1000) / 600 = 0.5.
+		// With content 1000 and viewport 400, scrollY -200 gives (-200 + 500) / 600 = 0.5.
 		// Clamp01 keeps the target inside the scroll range.
 		Vector2 newPos = new Vector2(0, Mathf.Clamp01(rate));
 		// Each call moves a fixed share of the remaining gap: 0.2 when the fixed step is 0.02 s.

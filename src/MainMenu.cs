@@ -53,7 +53,7 @@ public class MainMenu : MonoBehaviour
         };
      
         // Show an interstitial ad.
-        Advertisement.Show("Interstitial");
+        Advertisement.Show("Interstitial", options);
     }
     private void HandleShowResult(ShowResult result)
     {
@@ -108,7 +108,7 @@ public class MainMenu : MonoBehaviour
 
             if(adsControl.ins.IsLoaded())
         {
-
+            adsControl.ins.Show();
         }
 
     }

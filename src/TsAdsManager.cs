@@ -112,9 +112,7 @@ public class TsAdsManager : MonoBehaviour
 	public static void ShowAdmobInterstitial()
 	{
 		if (PlayerPrefs.GetInt (GameConstants.removeAds, 0) != 1) {
-			
-
-
+			interstitial.Show ();
 		}
 	}
 
@@ -154,8 +152,7 @@ public class TsAdsManager : MonoBehaviour
 			gameId=AndroidUnityIDLoc;
 
 		if (PlayerPrefs.GetInt (GameConstants.removeAds, 0) != 1) {
-
-
+			Advertisement.Initialize (gameId);
 		}
 	}
 
@@ -166,8 +163,7 @@ public class TsAdsManager : MonoBehaviour
 		gameId=AndroidUnityIDLoc;
 		
 		if (PlayerPrefs.GetInt (GameConstants.removeAds, 0) != 1) {
-
-			
+			Advertisement.Show ();
 		}
 	}
 
