@@ -61,6 +61,7 @@ public class DialogScript : MonoBehaviour
 		// Activate first: GetComponentInChildren skips inactive objects, so the Animator would not
 		// be found.
 		gameObject.SetActive (true);
+		CancelInvoke ();
 		dialogText.text = textToShow;
 		gameObject.GetComponentInChildren<Animator> ().SetBool ("complete", false);
 		Invoke ("scaleDown", 4.2f);

@@ -40,6 +40,7 @@ public class Traffic : MonoBehaviour {
 					if (hitCount == 5) {
 						Instantiate (explosion, gameObject.transform.position, gameObject.transform.rotation);
                         gpm.explosion.Play();
+						hitCount = 0;
 						Invoke ("destroyCar", 1f);
 						GameConstants.carDestructionCount++;
 					} else {

@@ -126,6 +126,8 @@ public class GamePlayTests : GameTest
         Assert.True(Active("TargetCarExplosion"));
         Hit("Car2", "Car1", 6);
         Assert.Equal(2, GameConstants.carDestructionCount);
+        Hit("Car2", "Car1", 1);
+        Assert.Equal(2, GameConstants.carDestructionCount);
     }
 
     [Fact]

@@ -136,6 +136,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Time.time + time));
 
+        public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Coroutine c = new Coroutine { owner = this, routine = routine };
@@ -234,8 +236,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             foreach (var i in invokes.Where(i => i.at <= Time.time + Late).ToList())
             {
-                invokes.Remove(i);
-                if (i.owner) i.owner.Call(i.method);
+                if (invokes.Remove(i) && i.owner) i.owner.Call(i.method);
             }
             foreach (Coroutine c in routines.Where(c => c.resumeAt <= Time.time + Late).ToList()) c.Step();
             Input.previous = new HashSet<KeyCode>(Input.held);
