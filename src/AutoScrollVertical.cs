@@ -25,8 +25,7 @@ public class AutoScrollVertical : MonoBehaviour {
 
 	/// <summary>
 	/// Only direct children of the content are tracked. Selecting anything else, including nested
-	/// children, leaves the scroll alone. Here viewportHeight holds the content's height and
-	/// contentHeight the viewport's height.
+	/// children, leaves the scroll alone.
 	/// </summary>
 	public void OnUpdateSelected() {
 
@@ -41,9 +40,9 @@ public class AutoScrollVertical : MonoBehaviour {
 
 
 		// 内容高度
-		float viewportHeight = sr.content.rect.height;
+		float contentHeight = sr.content.rect.height;
 		// 视口高度
-		float contentHeight = sr.viewport.rect.height;
+		float viewportHeight = sr.viewport.rect.height;
 
 		// 获取当前选中对象的相对y轴坐标
 		float localPosY = objSelected.transform.localPosition.y;
@@ -53,9 +52,9 @@ public class AutoScrollVertical : MonoBehaviour {
 		float minPos = localPosY - objSelected.GetComponent<RectTransform>().rect.height / 2;
 
 		// 当前显示区域内，最小y轴的绝对坐标
-		float viewMinPos = (viewportHeight - contentHeight) * sr.normalizedPosition.y - viewportHeight * 0.5f;
+		float viewMinPos = (contentHeight - viewportHeight) * sr.normalizedPosition.y - contentHeight * 0.5f;
 		// 当前显示区域内，最大y轴的绝对坐标
-		float viewMaxPos = viewMinPos + contentHeight;
+		float viewMaxPos = viewMinPos + viewportHeight;
 
 		// A：如果，当前选中对象的大于显示的最大y轴坐标
 		// B：如果，当前选中对象的小于显示的最小y轴坐标
@@ -66,7 +65,7 @@ public class AutoScrollVertical : MonoBehaviour {
 
 		// 情况A
 		if (maxPos > viewMaxPos) {
-			scrollY = maxPos - contentHeight + objSelected.GetComponent<RectTransform>().rect.height;
+			scrollY = maxPos - viewportHeight + objSelected.GetComponent<RectTransform>().rect.height;
 		}
 		// 情况B
 		else if (minPos < viewMinPos) {
@@ -78,7 +77,7 @@ public class AutoScrollVertical : MonoBehaviour {
 		}
 
 		// 计算偏移比率
-		float rate = (scrollY + viewportHeight * 0.5f)/(viewportHeight - contentHeight);
+		float rate = (scrollY + contentHeight * 0.5f)/(contentHeight - viewportHeight);
 
 		// With content 1000 and viewport 400, scrollY -200 gives (-200 + 500) / 600 = 0.5.
 		// Clamp01 keeps the target inside the scroll range.
