@@ -126,9 +126,8 @@ public class LevelSelection : MonoBehaviour {
 	public void  selectLevel(int num)
 	{
 		btnSound.Play ();
-	  bool chk  = checkIfLocked (num);
 
-		if (chk) {
+		if (checkIfLocked (num)) {
 
 			// The chosen level is stored only when it is unlocked; a locked pick leaves the
 			// previous choice in place.

@@ -147,21 +147,13 @@ public class TsAdsManager : MonoBehaviour
 
 	public void InitializeUnityAds()
 	{
-		string gameId;
-		
-			gameId=AndroidUnityIDLoc;
-
 		if (PlayerPrefs.GetInt (GameConstants.removeAds, 0) != 1) {
-			Advertisement.Initialize (gameId);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 		}
 	}
 
 	public static void ShowUnityAd()
 	{
-		string gameId;
-		
-		gameId=AndroidUnityIDLoc;
-		
 		if (PlayerPrefs.GetInt (GameConstants.removeAds, 0) != 1) {
 			Advertisement.Show ();
 		}
